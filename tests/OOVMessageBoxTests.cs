@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Com.HP.App.HPTools;
 using Xunit;
 
 namespace Com.HP.App.HPAppTools.Tests
@@ -27,7 +28,7 @@ namespace Com.HP.App.HPAppTools.Tests
         /// </summary>
         private DialogResult ShowAndAnswer(Func<DialogResult> show, Keys key)
         {
-            TestPrinter.SampleDevice();
+            Preferences.SetValue("RootDirectory", AppDomain.CurrentDomain.BaseDirectory);
             Timer timer = new Timer();
             timer.Interval = 200;
             timer.Tick += delegate(object sender, EventArgs e)
