@@ -78,31 +78,46 @@ namespace Com.HP.App.HPAppTools
                     string notAllowedImgPath = rootDirectoryNotAllowed + System.IO.Path.DirectorySeparatorChar + "resources" + System.IO.Path.DirectorySeparatorChar + "images" + System.IO.Path.DirectorySeparatorChar + "status_notallowed_32.png";
                     // The icon is scaled to 26x26 to fit picStatusSymbol's 26-pixel width.
                     // Image.FromFile throws if the file is missing under RootDirectory.
-                    picStatusSymbol.Image = new Bitmap(Image.FromFile(notAllowedImgPath), new Size( 26, 26));
+                    using (Image notAllowedImg = Image.FromFile(notAllowedImgPath))
+                    {
+                        picStatusSymbol.Image = new Bitmap(notAllowedImg, new Size(26, 26));
+                    }
                     break;
                 case OOVMessageBoxImageType.Error:
                     //Set the image
                     string rootDirectoryError = (string)Preferences.GetValue("RootDirectory");
                     string errImgPath = rootDirectoryError + Path.DirectorySeparatorChar + "resources" + Path.DirectorySeparatorChar + "images" + Path.DirectorySeparatorChar + "status_critical_32.png";
-                    picStatusSymbol.Image = new Bitmap(Image.FromFile(errImgPath), new Size( 26, 26));
+                    using (Image errImg = Image.FromFile(errImgPath))
+                    {
+                        picStatusSymbol.Image = new Bitmap(errImg, new Size(26, 26));
+                    }
                     break;
                 case OOVMessageBoxImageType.Warning:
                     //Set the image
                     string rootDirectoryWarning = (string)Preferences.GetValue("RootDirectory");
                     string warningImgPath = rootDirectoryWarning + Path.DirectorySeparatorChar + "resources" + Path.DirectorySeparatorChar + "images" + Path.DirectorySeparatorChar + "status_minor_32.png";
-                    picStatusSymbol.Image = new Bitmap(Image.FromFile(warningImgPath), new Size( 26, 26));
+                    using (Image warningImg = Image.FromFile(warningImgPath))
+                    {
+                        picStatusSymbol.Image = new Bitmap(warningImg, new Size(26, 26));
+                    }
                     break;
                 case OOVMessageBoxImageType.Information:
                     //Set the image
                     string rootDirectoryInformation = (string)Preferences.GetValue("RootDirectory");
                     string infoImgPath = rootDirectoryInformation + Path.DirectorySeparatorChar + "resources" + Path.DirectorySeparatorChar + "images" + Path.DirectorySeparatorChar + "status_informational_32.png";
-                    picStatusSymbol.Image = new Bitmap(Image.FromFile(infoImgPath), new Size( 26, 26));
+                    using (Image infoImg = Image.FromFile(infoImgPath))
+                    {
+                        picStatusSymbol.Image = new Bitmap(infoImg, new Size(26, 26));
+                    }
                     break;
                 case OOVMessageBoxImageType.Question:
                     //Set the image
                     string rootDirectoryQuestion = (string)Preferences.GetValue("RootDirectory");
                     string questionImgPath = rootDirectoryQuestion + Path.DirectorySeparatorChar + "resources" + Path.DirectorySeparatorChar + "images" + Path.DirectorySeparatorChar + "status_unknown_32.png";
-                    picStatusSymbol.Image = new Bitmap(Image.FromFile(questionImgPath), new Size(26, 26));
+                    using (Image questionImg = Image.FromFile(questionImgPath))
+                    {
+                        picStatusSymbol.Image = new Bitmap(questionImg, new Size(26, 26));
+                    }
                     break;
                 case OOVMessageBoxImageType.None:
                     //Remove the status bitmap
@@ -240,6 +255,7 @@ namespace Com.HP.App.HPAppTools
             // ShowDialog is called without an owner. The returned result comes from the
             // DialogResult of whichever button was pressed, or from the CancelButton on Esc.
             DialogResult dr = oovMessageBox.ShowDialog();
+            oovMessageBox.Dispose();
 
             return dr;
         }
@@ -263,6 +279,7 @@ namespace Com.HP.App.HPAppTools
             oovMessageBox.AccessibleName = title;
             oovMessageBox.lblMessage.AccessibleName = msg;
             DialogResult dr = oovMessageBox.ShowDialog();
+            oovMessageBox.Dispose();
 
             return dr;
         }
@@ -280,6 +297,10 @@ namespace Com.HP.App.HPAppTools
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing && picStatusSymbol.Image != null)
+            {
+                picStatusSymbol.Image.Dispose();
             }
             base.Dispose(disposing);
         }

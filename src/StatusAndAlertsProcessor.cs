@@ -592,7 +592,7 @@ namespace Com.HP.App.HPAppTools
 							_deviceStatusMessages[0] = _sf.GetString("res_alertID_trayEmptyOrOpen_" + detail._alertDetailsData);
 							_alertMessages[0]        = _deviceStatusMessages[0];
 						}
-						else
+						else if ( String.IsNullOrEmpty(_deviceStatusMessages[0]) )
 						{
 							_deviceStatusMessages[0] = _systrayMessage;
 							_alertMessages[0]        = _systrayMessage;
@@ -647,7 +647,7 @@ namespace Com.HP.App.HPAppTools
 							_deviceStatusMessages[0] = _sf.GetString("res_alertID_rotatePaperInTray_" + detail._alertDetailsData);
 							_alertMessages[0]        = _deviceStatusMessages[0];
 						}
-						else
+						else if ( String.IsNullOrEmpty(_deviceStatusMessages[0]) )
 						{
 							_deviceStatusMessages[0] = _systrayMessage;
 							_alertMessages[0]        = _systrayMessage;

@@ -169,10 +169,15 @@ namespace Com.HP.App.HPAppTools {
         }
 
         /// <summary>
-        /// This reads the black processor directly, with no BlackSupported check.
+        /// An unsupported colour returns the enum's default value, UNKNOWN.
         /// </summary>
         public Com.HP.App.HPToolkit.HPXML.LEDMObjects.UiElementMapper.UiAlertSeverity BlackStateSeverity {
-            get { return _ssp_black.StateSeverity; }
+            get {
+                if (_blackSupported == true) {
+                    return _ssp_black.StateSeverity;
+                }
+                return default(Com.HP.App.HPToolkit.HPXML.LEDMObjects.UiElementMapper.UiAlertSeverity);
+            }
         }
         public string CyanSupplyPagesRemaining {
             get {
@@ -244,10 +249,15 @@ namespace Com.HP.App.HPAppTools {
         }
 
         /// <summary>
-        /// This reads the cyan processor directly, with no CyanSupported check.
+        /// An unsupported colour returns the enum's default value, UNKNOWN.
         /// </summary>
         public Com.HP.App.HPToolkit.HPXML.LEDMObjects.UiElementMapper.UiAlertSeverity CyanStateSeverity {
-            get { return _ssp_cyan.StateSeverity; }
+            get {
+                if (_cyanSupported == true) {
+                    return _ssp_cyan.StateSeverity;
+                }
+                return default(Com.HP.App.HPToolkit.HPXML.LEDMObjects.UiElementMapper.UiAlertSeverity);
+            }
         }
 
         public string MagentaSupplyPagesRemaining {
@@ -320,10 +330,15 @@ namespace Com.HP.App.HPAppTools {
         }
 
         /// <summary>
-        /// This reads the magenta processor directly, with no MagentaSupported check.
+        /// An unsupported colour returns the enum's default value, UNKNOWN.
         /// </summary>
         public Com.HP.App.HPToolkit.HPXML.LEDMObjects.UiElementMapper.UiAlertSeverity MagentaStateSeverity {
-            get { return _ssp_magenta.StateSeverity; }
+            get {
+                if (_magentaSupported == true) {
+                    return _ssp_magenta.StateSeverity;
+                }
+                return default(Com.HP.App.HPToolkit.HPXML.LEDMObjects.UiElementMapper.UiAlertSeverity);
+            }
         }
 
         public string YellowSupplyPagesRemaining {
@@ -396,10 +411,15 @@ namespace Com.HP.App.HPAppTools {
         }
 
         /// <summary>
-        /// This reads the yellow processor directly, with no YellowSupported check.
+        /// An unsupported colour returns the enum's default value, UNKNOWN.
         /// </summary>
         public Com.HP.App.HPToolkit.HPXML.LEDMObjects.UiElementMapper.UiAlertSeverity YellowStateSeverity {
-            get { return _ssp_yellow.StateSeverity; }
+            get {
+                if (_yellowSupported == true) {
+                    return _ssp_yellow.StateSeverity;
+                }
+                return default(Com.HP.App.HPToolkit.HPXML.LEDMObjects.UiElementMapper.UiAlertSeverity);
+            }
         }
 
     }

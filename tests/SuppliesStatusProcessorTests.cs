@@ -50,6 +50,21 @@ namespace Com.HP.App.HPAppTools.Tests
             Assert.False(processor.MagentaShowNormalGasGage);
         }
 
+        [Fact]
+        public void AColourWithNoReportGivesTheDefaultSeverity()
+        {
+            SuppliesStatusArrayProcessor blackOnly = new SuppliesStatusArrayProcessor(TestPrinter.SampleDevice(), new SuppliesStatusData[] {
+                TestPrinter.Cartridge(UiElementMapper.UiConsumableLabelCodes.black, UiElementMapper.UiConsumablesMeasuredQuantityState.low, 30, 250) });
+            SuppliesStatusArrayProcessor cyanOnly = new SuppliesStatusArrayProcessor(TestPrinter.SampleDevice(), new SuppliesStatusData[] {
+                TestPrinter.Cartridge(UiElementMapper.UiConsumableLabelCodes.cyan, UiElementMapper.UiConsumablesMeasuredQuantityState.low, 30, 250) });
+
+            Assert.Equal(UiElementMapper.UiAlertSeverity.minor, blackOnly.BlackStateSeverity);
+            Assert.Equal(UiElementMapper.UiAlertSeverity.UNKNOWN, blackOnly.CyanStateSeverity);
+            Assert.Equal(UiElementMapper.UiAlertSeverity.UNKNOWN, blackOnly.MagentaStateSeverity);
+            Assert.Equal(UiElementMapper.UiAlertSeverity.UNKNOWN, blackOnly.YellowStateSeverity);
+            Assert.Equal(UiElementMapper.UiAlertSeverity.UNKNOWN, cyanOnly.BlackStateSeverity);
+        }
+
         [Theory]
         [InlineData(UiElementMapper.UiConsumablesAuthorizationState.notGenuine, 50, 500, true, "", false, false)]
         [InlineData(UiElementMapper.UiConsumablesAuthorizationState.genuine, 81, 500, true, "Gathering data**", true, true)]
