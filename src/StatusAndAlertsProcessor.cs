@@ -446,10 +446,9 @@ namespace Com.HP.App.HPAppTools
 
 			if ( (_alertData.alertDetails != null) && (_alertData.alertDetails.Length > 0) )
 			{
-				int currentDetailIndex = 0;
 				foreach ( HPPRINTERSXMLOBJECTS.AlertTableData.UiAlertsDetails detail in _alertData.alertDetails )
 				{
-					if ( _alertData.alertDetails[currentDetailIndex]._alertDetailsCategory.Equals(HPPRINTERSXMLOBJECTS.UiElementMapper.UiAlertDetailsCategory.USER_ACTION_REQUIRED_ID) )
+					if ( detail._alertDetailsCategory.Equals(HPPRINTERSXMLOBJECTS.UiElementMapper.UiAlertDetailsCategory.USER_ACTION_REQUIRED_ID) )
 					{
 						// Only user-action details are counted; once index reaches 2 (the smaller
 						// limit, _maxAlertMessages) further details are skipped, so at most one
@@ -457,11 +456,10 @@ namespace Com.HP.App.HPAppTools
 						// _deviceStatusMessages has room for four.
 						if ( (index < _maxDevStatusMessages) && (index < _maxAlertMessages) )
 						{
-							_deviceStatusMessages[index] = _sf.GetString ( "res_alertID_userAction_" + _alertData.alertDetails[currentDetailIndex]._alertDetailsData );
+							_deviceStatusMessages[index] = _sf.GetString ( "res_alertID_userAction_" + detail._alertDetailsData );
 						}
 						index++;
 					}
-					currentDetailIndex++;
 				}
 			}
 		
@@ -478,10 +476,9 @@ namespace Com.HP.App.HPAppTools
 
 			if ( (_alertData.alertDetails != null) && (_alertData.alertDetails.Length > 0) )
 			{
-				int currentDetailIndex = 0;
 				foreach ( HPPRINTERSXMLOBJECTS.AlertTableData.UiAlertsDetails detail in _alertData.alertDetails )
 				{
-					if ( _alertData.alertDetails[currentDetailIndex]._alertDetailsCategory.Equals(HPPRINTERSXMLOBJECTS.UiElementMapper.UiAlertDetailsCategory.INTERNAL_ERROR_CODE) )
+					if ( detail._alertDetailsCategory.Equals(HPPRINTERSXMLOBJECTS.UiElementMapper.UiAlertDetailsCategory.INTERNAL_ERROR_CODE) )
 					{
 						string res_appendedError = _sf.GetString("res_alertID_errorCode");
 						// The two arrays have different lengths (4 and 2), so each is
@@ -489,15 +486,14 @@ namespace Com.HP.App.HPAppTools
 						// all three but the alert panel keeps only the first.
 						if ( index < _maxDevStatusMessages )
 						{
-							_deviceStatusMessages[index] = String.Format( res_appendedError, _alertData.alertDetails[currentDetailIndex]._alertDetailsData );
+							_deviceStatusMessages[index] = String.Format( res_appendedError, detail._alertDetailsData );
 						}
 						if ( index < _maxAlertMessages )
 						{
-							_alertMessages[index] = String.Format( res_appendedError, _alertData.alertDetails[currentDetailIndex]._alertDetailsData );
+							_alertMessages[index] = String.Format( res_appendedError, detail._alertDetailsData );
 						}
 						index++;
 					}
-					currentDetailIndex++;
 				}
 			}
 
@@ -806,13 +802,11 @@ namespace Com.HP.App.HPAppTools
 		{
 			if ( _alertData.alertDetails != null && _alertData.alertDetails.Length > 0 )
 			{
-				int currentDetailIndex = 0;
 				HPDBLIB.DebugOutput.WriteLine("StatusAndAlertsProcessor.handleAlertCase_suppliesAlert()", 3);
 				HPDBLIB.DebugOutput.WriteLine("   " + _alertData.productStatusAlertID.ToString(), 3);
 				foreach ( HPPRINTERSXMLOBJECTS.AlertTableData.UiAlertsDetails detail in _alertData.alertDetails )
 				{
-					HPDBLIB.DebugOutput.WriteLine("   " + _alertData.alertDetails[currentDetailIndex]._alertDetailsCategory.ToString() + ": " +  _alertData.alertDetails[currentDetailIndex]._alertDetailsData.ToString(), 3);
-					currentDetailIndex++;
+					HPDBLIB.DebugOutput.WriteLine("   " + detail._alertDetailsCategory.ToString() + ": " +  detail._alertDetailsData.ToString(), 3);
 				}
 
 				StringBuilder alertID = new StringBuilder("res_alertID_");
