@@ -438,8 +438,8 @@ namespace Com.HP.App.HPAppTools
 		private void handleAlertCase_simpleCase()
 		{
 			int index = 0;
-			string res_statusCategory = "res_alertID_" + _alertData.productStatusAlertID.ToString();
-			_deviceStatusMessages[index] = _sf.GetString ( res_statusCategory );
+			string res_alertID = "res_alertID_" + _alertData.productStatusAlertID.ToString();
+			_deviceStatusMessages[index] = _sf.GetString ( res_alertID );
 			_alertMessages[index] = _deviceStatusMessages[index];
 			_systrayMessage = _deviceStatusMessages[index];
 			index++;
@@ -468,8 +468,8 @@ namespace Com.HP.App.HPAppTools
 		private void handleAlertCase_errorCode()
 		{
 			int index = 0;
-			string res_statusCategory = "res_alertID_" + _alertData.productStatusAlertID.ToString();
-			_deviceStatusMessages[index] = _sf.GetString ( res_statusCategory );
+			string res_alertID = "res_alertID_" + _alertData.productStatusAlertID.ToString();
+			_deviceStatusMessages[index] = _sf.GetString ( res_alertID );
 			_alertMessages[index] = _deviceStatusMessages[index];
 			_systrayMessage = _sf.GetString("res_alertID_printerError_short");
 			index++;
@@ -751,8 +751,8 @@ namespace Com.HP.App.HPAppTools
 						string realMediaSize = _sf.GetString( mediaSize );
 						_deviceStatusMessages[2] = String.Format(res_appendedMediaSize, realMediaSize);
 
-						string res_app_alertsgMessage = _sf.GetString("res_alertID_paperPrompt_typesize");
-						_alertMessages[1] = String.Format(res_app_alertsgMessage, realMediaType, realMediaSize);
+						string res_appendedTypeSize = _sf.GetString("res_alertID_paperPrompt_typesize");
+						_alertMessages[1] = String.Format(res_appendedTypeSize, realMediaType, realMediaSize);
 
 						foreach (HPPRINTERSXMLOBJECTS.AlertTableData.UiAlertsDetails detail in _alertData.alertDetails )
 						{
@@ -831,18 +831,18 @@ namespace Com.HP.App.HPAppTools
 				_alertMessages[1] = _sf.GetString("res_for_more_info_help");
 
 
-				int src  = 0;
+				int index = 0;
 				if ( ! _showAlertAsPrimaryStatusMessage )
 				{
 					generateDeviceStatusMessages();
-					src++;
+					index++;
 				}
 				// When the alert is not the primary status, slot 0 keeps the plain status text and
 				// the alert text moves to slot 1, so with the optional "supplies status" line up
-				// to three of the four slots are used. Example: alert not primary gives src 0 ->
+				// to three of the four slots are used. Example: alert not primary gives index 0 ->
 				// status, 1 -> alert, 2 -> supplies status.
-				_deviceStatusMessages[src] = _sf.GetString( alertID.ToString() );
-				src++;
+				_deviceStatusMessages[index] = _sf.GetString( alertID.ToString() );
+				index++;
 				switch ( _alertData.productStatusAlertID ) 
 				{
 					case HPPRINTERSXMLOBJECTS.UiElementMapper.UiProductStatusAlertID.LEFT_COVER_OPEN:
@@ -850,7 +850,7 @@ namespace Com.HP.App.HPAppTools
 					case HPPRINTERSXMLOBJECTS.UiElementMapper.UiProductStatusAlertID.INCORRECT_CARTRIDGE_INSTALLED:	        
 					case HPPRINTERSXMLOBJECTS.UiElementMapper.UiProductStatusAlertID.FUSER_KIT_REPLACEMENT_RECOMMENDED:
 					case HPPRINTERSXMLOBJECTS.UiElementMapper.UiProductStatusAlertID.TONER_CARTRIDGE_NEAR_END:
-						_deviceStatusMessages[src] = _sf.GetString("res_for_more_info_supplies_status"); 
+						_deviceStatusMessages[index] = _sf.GetString("res_for_more_info_supplies_status"); 
 						break;
 					default:
 						break;
