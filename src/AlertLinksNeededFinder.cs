@@ -86,11 +86,12 @@ namespace Com.HP.App.HPAppTools
             Hashtable table = new Hashtable();
             if (alertIDs != null)
             {
-                foreach (string alertID in alertIDs.Split(','))
+                foreach (string listed in alertIDs.Split(','))
                 {
-                    if (alertID.Trim().Length > 0)
+                    string alertID = listed.Trim();
+                    if (alertID.Length > 0)
                     {
-                        table[alertID.Trim()] = alertID.Trim();
+                        table[alertID] = alertID;
                     }
                 }
             }
